@@ -28,10 +28,8 @@ namespace Sample
                 Console.WriteLine("@MODE:" + output);
 
                 value = controller.AddVariable("@MEASUREMENT", null).Value;
-                // The cast to object[] only succeeds when the provider returns an object array;
-                // any other array element type, such as double[], throws InvalidCastException here
-                // and is reported by the catch block.
-                output = (value != null && value is Array) ? String.Join(",", (object[])value): String.Empty;
+                // Any array, object[] or of a value type such as double[], is joined element by element.
+                output = (value != null && value is Array) ? String.Join(",", System.Linq.Enumerable.Cast<object>((Array)value)): String.Empty;
                 Console.WriteLine("@MEASUREMENT:" + output);
             }
             catch (Exception ex)

@@ -1,6 +1,6 @@
 // Stand-in for the CAO library and the controller's device, which can't be had here. It opens no
 // connection: the device is the file that ZNPDS_DEVICE names, one NAME=value a line; a value with
-// commas is an array of its parts, an empty one is null.
+// commas is an array of its numbers (double[]), an empty one is null.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -57,7 +57,7 @@ namespace ORiN2.ManagedCAO
         public CCaoVariable AddVariable(string name, string option)
         {
             string text = values[name];
-            object value = text.Contains(",") ? Array.ConvertAll<string, object>(text.Split(','), part => part) : (text.Length > 0) ? text : null;
+            object value = text.Contains(",") ? Array.ConvertAll(text.Split(','), part => double.Parse(part, System.Globalization.CultureInfo.InvariantCulture)) : (text.Length > 0) ? text : null;
             return new CCaoVariable { Value = value };
         }
     }
