@@ -29,7 +29,7 @@ namespace Sample
 
                 value = controller.AddVariable("@MEASUREMENT", null).Value;
                 // Any array, object[] or of a value type such as double[], is joined element by element.
-                output = (value != null && value is Array) ? String.Join(",", System.Linq.Enumerable.Cast<object>((Array)value)): String.Empty;
+                output = (value is Array array) ? String.Join(",", System.Linq.Enumerable.Cast<object>(array)) : String.Empty;
                 Console.WriteLine("@MEASUREMENT:" + output);
             }
             catch (Exception ex)
